@@ -36,8 +36,8 @@ namespace MainPage
 
         /// <summary>
         /// Reads a feature report of the given length, with the report id in byte 0. When the
-        /// interface can't be opened or the read fails, the buffer comes back as it was: the id
-        /// followed by zeros.
+        /// interface can't be opened or the read fails, the buffer comes back with the id followed
+        /// by zeros.
         /// </summary>
         internal static byte[] GetFeature(byte reportId, object device, int length)
         {
@@ -48,11 +48,9 @@ namespace MainPage
             {
                 using (stream)
                 {
-                    byte[] reply = (byte[]) buffer.Clone();
                     try
                     {
-                        stream.GetFeature(reply);
-                        buffer = reply;
+                        stream.GetFeature(buffer);
                     }
                     catch (IOException)
                     {
