@@ -227,6 +227,12 @@ namespace X10_Firmware_Update_WPF
             }
             else
             {
+                if (AppArgs == "-f")
+                {
+                    ShowInTaskbar = true;
+                    Opacity = 100;
+                }
+
                 ResultText.Content = "Multi Deivce,Please remove other mouse!";
             }
         }
@@ -955,27 +961,34 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        // Unlike earlier blocks, the reply here is read but not tested; completion
-                        // is reported whenever the write itself succeeds.
+                        // As for earlier blocks, completion is reported only on a 0xB0 status.
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        progress.Width = 402;
-                        progress.Height = 31;
-                        MainPage.LabelSet.BackGround(progress, new Uri("pack://application:,,,/Resources/ProgressBar100.bmp"));
-                        // Closing command sent to the status device after the last block. Its
-                        // result is not checked.
-                        byte[] SendCMD = new byte[3];
-                        SendCMD[1] = 0xC4;
-                        SendCMD[2] = 0x01;
-                        MainPage.Functions.SetFeature(SendCMD, Device[0][0]);
-                        MainPage.LabelSet.BackGround(ok, new Uri("pack://application:,,,/Resources/Btn_Finished_01Normal.bmp", UriKind.Absolute));
-                        ResultText.Content = "Firmware update complete!";
-                        UpdateFirmwareTimer.IsEnabled = false;
-                        // The button becomes "Finished", and the next press exits.
-                        buttonisenable = true;
-                        updateSuccess = true;
-                        // Set to -1 so the increment at the end of this tick leaves the counter at
-                        // 0.
-                        FwUpdateStatus = -1;
+                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        {
+                            progress.Width = 402;
+                            progress.Height = 31;
+                            MainPage.LabelSet.BackGround(progress, new Uri("pack://application:,,,/Resources/ProgressBar100.bmp"));
+                            // Closing command sent to the status device after the last block. Its
+                            // result is not checked.
+                            byte[] SendCMD = new byte[3];
+                            SendCMD[1] = 0xC4;
+                            SendCMD[2] = 0x01;
+                            MainPage.Functions.SetFeature(SendCMD, Device[0][0]);
+                            MainPage.LabelSet.BackGround(ok, new Uri("pack://application:,,,/Resources/Btn_Finished_01Normal.bmp", UriKind.Absolute));
+                            ResultText.Content = "Firmware update complete!";
+                            UpdateFirmwareTimer.IsEnabled = false;
+                            // The button becomes "Finished", and the next press exits.
+                            buttonisenable = true;
+                            updateSuccess = true;
+                            // Set to -1 so the increment at the end of this tick leaves the counter at
+                            // 0.
+                            FwUpdateStatus = -1;
+                        }
+                        else
+                        {
+                            UpdateFirmwareTimer.IsEnabled = false;
+                            ResultText.Content = "Update Fail!";
+                        }
 
                     }
                     break;
