@@ -277,11 +277,11 @@ namespace X10_Firmware_Update_WPF
                     // to 0 mod 256. Example: sum 0x37 gives 0xFF - 0x37 + 1 = 0xC9, and 0x37 +
                     // 0xC9 = 0x100, which is 0 mod 256. A zero sum is skipped because the formula
                     // would yield 256, which Convert.ToByte rejects with an OverflowException.
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     // Written to list 6's device, while the status is read from list 0's device.
                     // Both lists come from the same scan.
@@ -298,7 +298,7 @@ namespace X10_Firmware_Update_WPF
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         // Status byte 0xB0 after a block means it was accepted. Anything else
                         // stops the whole update at this block.
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             // Progress grows about 23 pixels per accepted block, up to 402 after
                             // block 15.
@@ -330,11 +330,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -345,7 +345,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 46;
                             progress.Height = 31;
@@ -372,11 +372,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -387,7 +387,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 69;
                             progress.Height = 31;
@@ -414,11 +414,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -429,7 +429,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 92;
                             progress.Height = 31;
@@ -456,11 +456,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -471,7 +471,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 115;
                             progress.Height = 31;
@@ -500,11 +500,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -515,7 +515,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 140;
                             progress.Height = 31;
@@ -545,11 +545,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -560,7 +560,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 163;
                             progress.Height = 31;
@@ -589,11 +589,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -604,7 +604,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 186;
                             progress.Height = 31;
@@ -633,11 +633,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -648,7 +648,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 209;
                             progress.Height = 31;
@@ -677,11 +677,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -692,7 +692,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 232;
                             progress.Height = 31;
@@ -722,11 +722,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -737,7 +737,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 255;
                             progress.Height = 31;
@@ -767,11 +767,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -782,7 +782,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 288;
                             progress.Height = 31;
@@ -812,11 +812,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -827,7 +827,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 312;
                             progress.Height = 31;
@@ -857,11 +857,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -872,7 +872,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 345;
                             progress.Height = 31;
@@ -902,11 +902,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -917,7 +917,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 372;
                             progress.Height = 31;
@@ -947,11 +947,11 @@ namespace X10_Firmware_Update_WPF
                     {
                         crc += framedata[i];
                     }
-                    if (Convert.ToInt16(crc) != 0)
+                    if (crc != 0)
                     {
                         crc = Convert.ToByte(0xFF - crc + 1);
                     }
-                    framedata[3] = Convert.ToByte(crc);
+                    framedata[3] = crc;
 
                     if (!MainPage.Functions.SetFeature(framedata, Device[6][0]))
                     {
@@ -963,7 +963,7 @@ namespace X10_Firmware_Update_WPF
                         MainPage.Functions.DelayTime(FWupdatedelay);
                         // As for earlier blocks, completion is reported only on a 0xB0 status.
                         byte[] getFeatures = MainPage.Functions.GetFeature(0, Device[0][0], 9);
-                        if (Convert.ToInt16(getFeatures[1]) == 0xB0)
+                        if (getFeatures[1] == 0xB0)
                         {
                             progress.Width = 402;
                             progress.Height = 31;
