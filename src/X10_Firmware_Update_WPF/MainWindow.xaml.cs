@@ -103,8 +103,7 @@ namespace X10_Firmware_Update_WPF
             // Only this message with this wParam value triggers a rescan; all others are ignored.
             if (Msg == 537)
             {
-                var num = (int) wParam;
-                if (num == 7)
+                if ((int) wParam == 7)
                 {
                     // A burst of change notifications restarts the one-second scan timer only
                     // once. Later notifications inside that second just set the flag.
@@ -1025,8 +1024,7 @@ namespace X10_Firmware_Update_WPF
 
             // The handle exists only once the window is loaded, which is why the hook is added
             // here and not in the constructor.
-            var LoaderHwnd = new WindowInteropHelper(this).Handle;
-            HwndSource.FromHwnd(LoaderHwnd).AddHook(WndProc);
+            HwndSource.FromHwnd(new WindowInteropHelper(this).Handle).AddHook(WndProc);
             StartListDevice.IsEnabled = true;
         }
 
